@@ -1,0 +1,68 @@
+using System;
+using editor.controls;
+using fastdelegate;
+
+namespace editor
+{
+    public unsafe class property_float : property_value, property_incrementable, IDisposable
+    {
+        ~property_float()
+        {
+            Dispose(false);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Suppressing finalization keeps release from running a second time once Dispose has
+            // freed the getter and setter.
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                on_dispose();
+            }
+            else
+            {
+                release();
+            }
+        }
+
+        private void on_dispose()
+        {
+            release();
+        }
+
+        private void release()
+        {
+            native_memory.delete(m_getter);
+            native_memory.delete(m_setter);
+        }
+
+        public override object get_value()
+        {
+            return m_getter->invoke();
+        }
+
+        public override void set_value(object @object)
+        {
+            // Unboxing needs a boxed float; a boxed double or int throws InvalidCastException
+            // instead of converting.
+            m_setter->invoke((float)@object);
+        }
+
+        public virtual void increment(ref float increment)
+        {
+            // The step is scaled by m_increment_factor: value 1, step 2 and factor 0.5 give a new
+            // value of 2.
+            set_value((float)get_value() + (increment*m_increment_factor));
+        }
+
+        private fastdelegate.get_float* m_getter;
+        private fastdelegate.set_float* m_setter;
+        private float m_increment_factor;
+    }
+}

@@ -18,6 +18,11 @@ namespace editor
 
         protected abstract property_holder_collection* collection();
 
+        public property_container create()
+        {
+            return collection()->create();
+        }
+
         ~property_collection_base()
         {
             Dispose(false);
@@ -61,6 +66,16 @@ namespace editor
 
         /************************************ICollection interface:Required operations***************************************/
 
+        public virtual int Count
+        {
+            get { return collection()->items().Count; }
+        }
+
+        public virtual void CopyTo(Array array, int index)
+        {
+            ((ICollection)collection()->items()).CopyTo(array, index);
+        }
+
         public virtual bool IsSynchronized
         {
             get { return false; }
@@ -77,6 +92,32 @@ namespace editor
         }
 
         /****************************************IList: Required operations***************************************/
+
+        public virtual int Add(object value)
+        {
+            collection()->items().Add((property_container)value);
+            return Count - 1;
+        }
+
+        public virtual void Clear()
+        {
+            collection()->items().Clear();
+        }
+
+        public virtual int IndexOf(object value)
+        {
+            return collection()->items().IndexOf(value as property_container);
+        }
+
+        public virtual void Insert(int index, object value)
+        {
+            collection()->items().Insert(index, (property_container)value);
+        }
+
+        public virtual void RemoveAt(int index)
+        {
+            collection()->items().RemoveAt(index);
+        }
 
         public virtual void Remove(object value)
         {
@@ -98,6 +139,7 @@ namespace editor
 
         public virtual object this[int index]
         {
+            get { return collection()->items()[index]; }
             set
             {
                 // Replacement is a remove followed by an insert at the same index, so the count is

@@ -6,6 +6,13 @@ namespace editor
 {
     public unsafe class property_float : property_value, property_incrementable, IDisposable
     {
+        public property_float(get_float getter, set_float setter, float increment_factor)
+        {
+            m_getter = native_memory.@new(getter);
+            m_setter = native_memory.@new(setter);
+            m_increment_factor = increment_factor;
+        }
+
         ~property_float()
         {
             Dispose(false);
@@ -40,6 +47,9 @@ namespace editor
         {
             native_memory.delete(m_getter);
             native_memory.delete(m_setter);
+            // A vec3f's container may dispose its x, y and z once finalized: that frees nothing.
+            m_getter = null;
+            m_setter = null;
         }
 
         public override object get_value()

@@ -5,6 +5,12 @@ namespace editor
 {
     public unsafe partial class property_float_reference : property_value, property_incrementable, IDisposable
     {
+        public property_float_reference(float* value, float increment_factor)
+        {
+            m_value = native_memory.@new(new float_value_holder(value));
+            m_increment_factor = increment_factor;
+        }
+
         ~property_float_reference()
         {
             Dispose(false);
@@ -46,6 +52,11 @@ namespace editor
         {
             // Returns a boxed copy of the float the holder points at, not the pointer.
             return *m_value->get();
+        }
+
+        public override void set_value(object @object)
+        {
+            *m_value->get() = (float)@object;
         }
 
         public virtual void increment(ref float increment)

@@ -5,6 +5,12 @@ namespace editor
 {
     public unsafe class property_integer : property_value, IDisposable
     {
+        public property_integer(fastdelegate.get_int getter, fastdelegate.set_int setter)
+        {
+            m_getter = native_memory.@new(getter);
+            m_setter = native_memory.@new(setter);
+        }
+
         ~property_integer()
         {
             Dispose(false);

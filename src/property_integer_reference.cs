@@ -5,6 +5,11 @@ namespace editor
 {
     public unsafe class property_integer_reference : property_value, IDisposable
     {
+        public property_integer_reference(int* value)
+        {
+            m_value = native_memory.@new(new int_value_holder(value));
+        }
+
         ~property_integer_reference()
         {
             Dispose(false);
@@ -47,6 +52,11 @@ namespace editor
             // Dereferences the holder's pointer and boxes a copy of the int, so later changes to
             // it don't show in the returned object.
             return *m_value->get();
+        }
+
+        public override void set_value(object @object)
+        {
+            *m_value->get() = (int)@object;
         }
 
         private int_value_holder* m_value;

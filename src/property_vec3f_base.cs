@@ -1,5 +1,6 @@
 using System;
 using editor.controls;
+using fastdelegate;
 
 namespace editor
 {
@@ -11,6 +12,15 @@ namespace editor
     {
         public abstract vec3f* get_value_raw(vec3f* p0);
         public abstract void set_value_raw(vec3f vec3f);
+
+        protected property_vec3f_base(float increment_factor)
+        {
+            m_components = native_memory.@new(new vec3f_components(this));
+            m_container = new property_container();
+            m_container.add_property("x", new property_float(new get_float(m_components, &vec3f_components.x_getter), new set_float(m_components, &vec3f_components.x_setter), increment_factor));
+            m_container.add_property("y", new property_float(new get_float(m_components, &vec3f_components.y_getter), new set_float(m_components, &vec3f_components.y_setter), increment_factor));
+            m_container.add_property("z", new property_float(new get_float(m_components, &vec3f_components.z_getter), new set_float(m_components, &vec3f_components.z_setter), increment_factor));
+        }
 
         ~property_vec3f_base()
         {
@@ -48,6 +58,8 @@ namespace editor
             {
                 container.Dispose();
             }
+            m_components->free();
+            native_memory.delete(m_components);
         }
 
         private property_container m_container;
@@ -58,6 +70,10 @@ namespace editor
         public override object get_value()
         {
             return m_container;
+        }
+
+        public override void set_value(object @object)
+        {
         }
 
         private vec3f_components* m_components;

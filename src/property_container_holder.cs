@@ -1,0 +1,6 @@
+namespace editor
+{
+    public interface property_container_holder
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace editor.controls
+{
+    public interface property_incrementable
+    {
+        void increment(ref float increment);
+    }
+}

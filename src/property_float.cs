@@ -47,7 +47,7 @@ namespace editor
         {
             native_memory.delete(m_getter);
             native_memory.delete(m_setter);
-            // A vec3f's container may dispose its x, y and z once finalized: that frees nothing.
+            // A second release, as a vec3f's container may make after finalization, frees nothing.
             m_getter = null;
             m_setter = null;
         }

@@ -9,10 +9,10 @@ namespace example
         {
         }
 
-        public override vec3f* get_value_raw(vec3f* p0)
+        public override vec3f* get_value_raw(vec3f* result)
         {
-            *p0 = m_value;
-            return p0;
+            *result = m_value;
+            return result;
         }
 
         public override void set_value_raw(vec3f vec3f)

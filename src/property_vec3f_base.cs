@@ -10,7 +10,7 @@ namespace editor
     /// </summary>
     public abstract unsafe class property_vec3f_base : property_value, property_container_holder, IDisposable
     {
-        public abstract vec3f* get_value_raw(vec3f* p0);
+        public abstract vec3f* get_value_raw(vec3f* result);
         public abstract void set_value_raw(vec3f vec3f);
 
         protected property_vec3f_base(float increment_factor)

@@ -60,8 +60,7 @@ namespace editor
         {
             // Each call builds a fresh enumerator over collection(), so separate enumerations
             // never share a position.
-            IEnumerator iterator = new property_collection_enumerator(collection());
-            return iterator;
+            return new property_collection_enumerator(collection());
         }
 
         /************************************ICollection interface:Required operations***************************************/

@@ -53,10 +53,9 @@ namespace editor
         private void release()
         {
             // A null container means none was created, so there is nothing to dispose.
-            IDisposable container = m_container;
-            if (container != null)
+            if (m_container != null)
             {
-                container.Dispose();
+                m_container.Dispose();
             }
             m_components->free();
             native_memory.delete(m_components);
